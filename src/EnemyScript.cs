@@ -1,0 +1,64 @@
+using UnityEngine;
+
+public class EnemyScript : MonoBehaviour {
+
+	public NavMeshAgent navObj;
+	public GameObject navTarget;
+	public Rigidbody bullet;
+	public Transform enemyTurretPosition;
+	
+public AudioClip bulletSound;
+	private float fireRate = 2.0f;
+	private float nextFire = 0.0F;
+	
+	private bool isStopTank = false;
+	
+	// Use this for initialization
+	public virtual void  Start (){
+          navTarget = GameObject.Find("FPS Control");
+      
+	}
+	
+	// Update is called once per frame
+	public virtual void  Update (){
+		navTarget = GameObject.Find("FPS Control");
+      
+		navObj.destination = navTarget.transform.position;  
+		
+        int distance1 = (int)Vector3.Distance(navTarget.transform.position, transform.position) ;
+		// Distance is truncated to whole units, so the tank stops and fires only from 6 up to just
+		// under 20 units away.
+		if(distance1 > 5 && distance1< 20 ){
+			
+			// This is queued every frame while in range. The nextFire check keeps real shots at
+			// least fireRate (2 s) apart.
+			Invoke("FireBullet",2);
+			navObj.Stop(true);
+			
+				}
+		else {
+			navObj.Resume();
+				isStopTank= false;
+		}		
+	}
+	public virtual void  FireBullet (){
+		isStopTank = true;
+		
+		if(Time.time > nextFire){
+			string bulletstat = PlayerPrefs.GetString("Sound Status");
+			// The shot sound plays when "Sound Status" is "False" or has never been set.
+			if(bulletstat == "False" || bulletstat == string.Empty){
+				audio.clip = bulletSound;
+				audio.Play();
+			}
+			Rigidbody bulletInstantiate = (Rigidbody)Instantiate(bullet,enemyTurretPosition.position,enemyTurretPosition.rotation);
+			//Also apply the direction where the obgect is to look at
+			bulletInstantiate.transform.LookAt(navTarget.transform);
+			bulletInstantiate.rigidbody.AddForce(transform.forward * 25000);
+			// Each shell is removed 0.5 s after spawning, whether or not it hit anything.
+			Destroy(bulletInstantiate.gameObject, 0.5f);
+			nextFire =Time.time + fireRate;
+			}
+		
+	}
+}
