@@ -9,9 +9,9 @@ public class EnemyCheckKilled : MonoBehaviour
 	public HeliAI aicoming;
 	public HeliAIReturn aiback;
 	
-	public StaticEnemyAI ScriptAiPerashootEnemy1;
-	public StaticEnemyAI ScriptAiPerashootEnemy2;
-	public StaticEnemyAI ScriptAiPerashootEnemy3;
+	public StaticSandbagEnemyAI ScriptAiPerashootEnemy1;
+	public StaticSandbagEnemyAI ScriptAiPerashootEnemy2;
+	public StaticSandbagEnemyAI ScriptAiPerashootEnemy3;
 	
 	public GameObject perashootEnemy1;
 	public GameObject perashootEnemy2;

@@ -6,7 +6,7 @@ public class EnemyScriptActiveDeactive : MonoBehaviour
 	
 	
 	public PatrolBehavior patrolScript;
-	public StaticEnemyAI AIscript;
+	public StaticSandbagEnemyAI AIscript;
 	public Transform player;
 	public Transform enemy;
 	
@@ -32,7 +32,7 @@ public class EnemyScriptActiveDeactive : MonoBehaviour
 		
 		// Attack AI is on while the player is in range or a death animation plays, and patrol is
 		// on otherwise. Both are re-checked every frame.
-		if (Vector3.Distance (enemy.position, player.position) < StaticEnemyAI.enemyActivationDistance || 
+		if (Vector3.Distance (enemy.position, player.position) < StaticSandbagEnemyAI.enemyActivationDistance || 
 		    animation.IsPlaying("Daying_on_belt") || animation.IsPlaying("Daying_on_back") || 
 		    animation.IsPlaying("MG_Die_on_back") || animation.IsPlaying("MG_Die_on_back")) {
 			

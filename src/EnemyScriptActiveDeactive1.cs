@@ -6,7 +6,7 @@ public class EnemyScriptActiveDeactive1 : MonoBehaviour
 	
 	
 	public PatrolBehavior patrolScript;
-	public StaticEnemyAI AIscript;
+	public StaticSandbagEnemyAI AIscript;
 	public Transform player;
 	public Transform enemy;
 	/// <summary>
