@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The player's weapon; isPause holds the enemies while the game is paused.
+/// The player's firing script; isPause holds the enemies while the game is paused.
 /// </summary>
 public class PlayerFire : MonoBehaviour
 {

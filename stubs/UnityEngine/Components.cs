@@ -147,8 +147,9 @@ namespace UnityEngine
 				Vector3 oc = o - (c + Vector3.up * end);
 				float along = oc.x * d.x + oc.y * d.y + oc.z * d.z;
 				float s = along * along - (oc.x * oc.x + oc.y * oc.y + oc.z * oc.z - radius * radius);
-				if (s >= 0 && -along - (float)Math.Sqrt(s) >= 0)
-					best = Math.Min(best, -along - (float)Math.Sqrt(s));
+				float t = s >= 0 ? -along - (float)Math.Sqrt(s) : -1;
+				if (t >= 0)
+					best = Math.Min(best, t);
 			}
 			return best;
 		}
