@@ -30,14 +30,15 @@ public AudioClip bulletSound;
 		// under 20 units away.
 		if(distance1 > 5 && distance1< 20 ){
 			
-			// This is queued every frame while in range. The nextFire check keeps real shots at
-			// least fireRate (2 s) apart.
+			// This is queued every frame while in range, and cancelled on leaving it. The nextFire
+			// check keeps real shots at least fireRate (2 s) apart.
 			Invoke("FireBullet",2);
 			navObj.Stop(true);
 			
 				}
 		else {
 			navObj.Resume();
+			CancelInvoke("FireBullet");
 				isStopTank= false;
 		}		
 	}
@@ -54,7 +55,7 @@ public AudioClip bulletSound;
 			Rigidbody bulletInstantiate = (Rigidbody)Instantiate(bullet,enemyTurretPosition.position,enemyTurretPosition.rotation);
 			//Also apply the direction where the obgect is to look at
 			bulletInstantiate.transform.LookAt(navTarget.transform);
-			bulletInstantiate.rigidbody.AddForce(transform.forward * 25000);
+			bulletInstantiate.rigidbody.AddForce(bulletInstantiate.transform.forward * 25000);
 			// Each shell is removed 0.5 s after spawning, whether or not it hit anything.
 			Destroy(bulletInstantiate.gameObject, 0.5f);
 			nextFire =Time.time + fireRate;

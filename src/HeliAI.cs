@@ -16,7 +16,7 @@ public class HeliAI : MonoBehaviour
 		
 		Vector3 targetDir = target.position - transform.position;
 		targetDir.y -=verticalDistance;
-		transform.position = transform.position +Vector3.Min (targetDir * Time.deltaTime, targetDir.normalized * maxMovementSpeed * Time.deltaTime);
+		transform.position = transform.position +(targetDir.magnitude < maxMovementSpeed ? targetDir * Time.deltaTime : targetDir.normalized * maxMovementSpeed * Time.deltaTime);
 		
 	}
 }

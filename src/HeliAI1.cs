@@ -31,9 +31,9 @@ public class HeliAI1 : MonoBehaviour
 		 
 		 Vector3 targetDir = target.position - transform.position;
 		 targetDir.y -=verticalDistance;
-		 // Aims verticalDistance below the target. Vector3.Min works per axis, so with targetDir
-		 // (10,0,0), speed 5 and dt 0.02 the step is min(0.2, 0.1) = 0.1.
-		 transform.position = transform.position +Vector3.Min (targetDir * Time.deltaTime, targetDir.normalized * maxMovementSpeed * Time.deltaTime);
+		 // Aims verticalDistance below the target, at most maxMovementSpeed: with targetDir
+		 // (10,0,0), speed 5 and dt 0.02 the step is 0.1.
+		 transform.position = transform.position +(targetDir.magnitude < maxMovementSpeed ? targetDir * Time.deltaTime : targetDir.normalized * maxMovementSpeed * Time.deltaTime);
 		
 	}
 	

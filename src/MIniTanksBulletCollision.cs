@@ -24,7 +24,7 @@ public class MIniTanksBulletCollision : MonoBehaviour
 		if(other.gameObject.tag == "Player" || other.gameObject.tag == "Capsule" || other.gameObject.tag == "MainCamera"){
 			isDrawBloodTexture=true;
 			PlayerProperties.playerHealth -=2f;
-			Destroy(gameObject);
+			gameObject.SetActive(false);
 			Invoke("falsify",0.2f);
 		}
 		else
@@ -38,6 +38,7 @@ public class MIniTanksBulletCollision : MonoBehaviour
 	{   
 		
 		isDrawBloodTexture=false;
+		Destroy(gameObject);
 		
 		
 	}

@@ -29,7 +29,7 @@ public class StaticSandbagEnemyAI : MonoBehaviour
 	static public int enemyActivationDistance = 30;
 	float time;
 	float alpha = 0;
-	bool isZombieHit,isZombieRun;
+	bool isZombieHit,isZombieRun,isSpark;
 	public static bool isZombieHitPlayer=false;
 	public bool isDrawBloodTexture;
 	public Texture bloodTexture;
@@ -130,7 +130,11 @@ rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 		if (model.animation.IsPlaying ("Daying_on_belt") || model.animation.IsPlaying ("Daying_on_back")  || model.animation.IsPlaying ("hit1"))
 			return;
 		model.animation.Play (attackAnim.name);
-		Invoke ("Spark",0.5f);
+		// The flag starts the Spark chain once, however many frames the attack lasts.
+		if (!isSpark) {
+			isSpark = true;
+			Invoke ("Spark",0.5f);
+		}
 
 		// Layer 1 puts the attack above the run clip started below; Update puts it back on layer
 		// -1.
@@ -195,7 +199,7 @@ rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 		// A lifetime this short removes the flash almost at once.
 		Object.Destroy(intanceInHand,0.00000007f);
 		print ("Spark");
-		// Schedules itself again, so every Spark adds a repeating chain every 25 seconds.
+		// Schedules itself again, so the flame comes back every 25 seconds.
 		Invoke ("Spark", 25);
 	}
 

@@ -12,6 +12,8 @@ public class enemiesoff : MonoBehaviour {
 	public static bool check=true;
 	// Use this for initialization
 	void Start () {
+		check = true;
+		enemydied = false;
 		heli.SetActive (false);
 		helienemies.SetActive (false);
 	}
@@ -19,8 +21,7 @@ public class enemiesoff : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		bool t =true;
-		// Fires once. The static check stays false afterwards, even if this object is reloaded
-		// with a scene.
+		// Fires once per load of the level: Start sets the static check again.
 		if(Enemies.GetComponentsInChildren(typeof(CapsuleCollider)).Length == 0 && mplayers.activeInHierarchy && check==t )
 		{
 			print ("All dieddd");

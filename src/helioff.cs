@@ -45,8 +45,11 @@ public class helioff : MonoBehaviour {
 		yield break;
 	}
 	
-	// Update is called once per frame
+	GameObject explosion;
+
+	// Update is called once per frame: a new explosion at Cube only once the last one is gone.
 	public virtual void Update () {
-		Instantiate(explosion1,Cube.transform.position,Cube.transform.rotation);
+		if (!explosion)
+			explosion = (GameObject)Instantiate(explosion1,Cube.transform.position,Cube.transform.rotation);
 	}
 }

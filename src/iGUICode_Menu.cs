@@ -47,10 +47,10 @@ public class iGUICode_Menu : MonoBehaviour{
 		audio.volume = floatHorizontalSlider1.value = Random.value;
 	}
 	/// <summary>
-	/// Any slider change replaces the user's value with a random one, and the volume follows it.
+	/// The volume follows the value the user sets on the slider.
 	/// </summary>
 	public void floatHorizontalSlider1_ValueChange(iGUI.iGUIFloatHorizontalSlider caller){
-		audio.volume = floatHorizontalSlider1.value = Random.value;
+		audio.volume = floatHorizontalSlider1.value;
 
 	}
 	public void button2_Click(iGUI.iGUIButton caller){

@@ -26,7 +26,7 @@ public class TankTests : Scene
 		GameObject shell = GameObject.Find("shell(Clone)");
 		Assert.Equal(new Vector3(0, 1, 19.5f), shell.transform.position);
 		Assert.True(shell.transform.forward.z < -0.99f);
-		Assert.Equal(new Vector3(0, 0, 25000), shell.GetComponent<Rigidbody>().force);
+		Assert.Equal(shell.transform.forward * 25000, shell.GetComponent<Rigidbody>().force);
 		Assert.Equal(new[] { tank.bulletSound }, tank.audio.played);
 		Engine.Run(0.5f);
 		Assert.Null(GameObject.Find("shell(Clone)"));
@@ -77,9 +77,12 @@ public class TankTests : Scene
 		Assert.False(MIniTanksBulletCollision.isDrawBloodTexture);
 		shell = Wired<MIniTanksBulletCollision>();
 		Hit(shell, new GameObject("camera") { tag = "MainCamera" });
-		Assert.False(shell);
+		Assert.False(shell.gameObject.activeSelf);
 		Assert.Equal(98, PlayerProperties.playerHealth);
 		Assert.True(MIniTanksBulletCollision.isDrawBloodTexture);
+		Engine.Run(0.2f);
+		Assert.False(shell);
+		Assert.False(MIniTanksBulletCollision.isDrawBloodTexture);
 	}
 
 	[Theory]
@@ -165,6 +168,7 @@ public class SoldierTests : Scene
 		Assert.Single(soldier.audio.played);
 		Assert.Contains(soldier.audio.played[0], new[] { soldier.zombieAttack1, soldier.zombieAttack2 });
 		Assert.Equal(100 - 0.4f * 51, PlayerProperties.playerHealth, 2);
+		Assert.Single(output.ToString().Split('\n'), line => line == "Spark");
 	}
 
 	[Fact]

@@ -63,6 +63,11 @@ public class HeliTests : Scene
 		Assert.True(Active(watch.helienemies, watch.mplayers) && !watch.heliai.enabled && !enemiesoff.enemydied);
 		Engine.Run(2.5f);
 		Assert.True(watch.heliai.enabled && enemiesoff.enemydied);
+		Application.LoadLevel(0);
+		Engine.Step(0.02f);
+		watch = Wired<enemiesoff>();
+		Engine.Step(0.02f);
+		Assert.True(Active(watch.heli) && !enemiesoff.enemydied);
 	}
 
 	[Fact]
@@ -104,6 +109,9 @@ public class HeliTests : Scene
 		Engine.Step(0.02f);
 		Assert.True(Hidden(cut.gun, cut.emenemies, cut.camera2) && Active(cut.camera1, cut.heli));
 		Assert.Equal(cut.Cube.transform.position, GameObject.Find("explosion1(Clone)").transform.position);
+		GameObject.Find("explosion1(Clone)").name = "first";
+		Engine.Step(0.02f);
+		Assert.Null(GameObject.Find("explosion1(Clone)"));
 		Engine.Run(5);
 		Assert.True(Active(cut.camera2) && Hidden(cut.camera1));
 		Engine.Run(5);

@@ -116,10 +116,10 @@ public class MenuTests : Scene
 		menu.button3_Click(new iGUI.iGUIButton());
 		Assert.InRange(menu.audio.volume, 0, 1);
 		Assert.Equal(menu.audio.volume, menu.floatHorizontalSlider1.value);
-		menu.audio.volume = 2;
+		menu.floatHorizontalSlider1.value = 0.3f;
 		menu.floatHorizontalSlider1_ValueChange(menu.floatHorizontalSlider1);
-		Assert.InRange(menu.audio.volume, 0, 1);
-		Assert.Equal(menu.audio.volume, menu.floatHorizontalSlider1.value);
+		Assert.Equal(0.3f, menu.audio.volume);
+		Assert.Equal(0.3f, menu.floatHorizontalSlider1.value);
 		menu.button2_Click(new iGUI.iGUIButton());
 		Engine.Step(0.02f);
 		Assert.Equal(2, Application.loadedLevel);

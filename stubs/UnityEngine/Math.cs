@@ -32,11 +32,6 @@ namespace UnityEngine
 			return (a - b).magnitude;
 		}
 
-		public static Vector3 Min (Vector3 a, Vector3 b)
-		{
-			return new Vector3(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Min(a.z, b.z));
-		}
-
 		public static Vector3 Reflect (Vector3 inDirection, Vector3 inNormal)
 		{
 			return inDirection - inNormal * (2 * N.Vector3.Dot(inDirection.n, inNormal.n));

@@ -162,6 +162,11 @@ namespace UnityEngine
 			Engine.invokes.Add(new Engine.Pending(this, methodName, Engine.now + time));
 		}
 
+		public void CancelInvoke (string methodName)
+		{
+			Engine.invokes.RemoveAll(p => p.owner == this && p.method == methodName);
+		}
+
 		// Runs the routine up to its first yield now, and on from there in later frames.
 		public void StartCoroutine (IEnumerator routine)
 		{
