@@ -28,8 +28,8 @@ public class EnemyScriptActiveDeactive1 : MonoBehaviour
 	// Update is called once per frame
 	public virtual void  Update (){
 		
-		float Distance = Vector3.Distance (enemy.position, player.position);
-		print (Distance);
+		float distance = Vector3.Distance (enemy.position, player.position);
+		print (distance);
 		// With no else branch, attack AI stays on once triggered, even after the player leaves
 		// range.
 		if (Vector3.Distance (enemy.position, player.position) <= attackDistance || 

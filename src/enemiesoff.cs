@@ -20,9 +20,8 @@ public class enemiesoff : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool t =true;
 		// Fires once per load of the level: Start sets the static check again.
-		if(Enemies.GetComponentsInChildren(typeof(CapsuleCollider)).Length == 0 && mplayers.activeInHierarchy && check==t )
+		if(Enemies.GetComponentsInChildren(typeof(CapsuleCollider)).Length == 0 && mplayers.activeInHierarchy && check )
 		{
 			print ("All dieddd");
 			heli.SetActive(true);

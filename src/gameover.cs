@@ -38,10 +38,9 @@ public class gameover : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		bool enemiesOff = true;
 		// Cleared only when no active CapsuleCollider remains under Enemies, the player is active
 		// and enemiesoff.enemydied is true.
-		if (Enemies.GetComponentsInChildren(typeof(CapsuleCollider)).Length == 0 && mplayers.activeInHierarchy && enemiesoff.enemydied == enemiesOff) {
+		if (Enemies.GetComponentsInChildren(typeof(CapsuleCollider)).Length == 0 && mplayers.activeInHierarchy && enemiesoff.enemydied) {
 			
 			// Never reset here, so the panel stays up until a scene loads.
 			enemiesDied = true;
