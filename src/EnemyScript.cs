@@ -25,10 +25,10 @@ public AudioClip bulletSound;
       
 		navObj.destination = navTarget.transform.position;  
 		
-        int distance1 = (int)Vector3.Distance(navTarget.transform.position, transform.position) ;
+        int distance = (int)Vector3.Distance(navTarget.transform.position, transform.position) ;
 		// Distance is truncated to whole units, so the tank stops and fires only from 6 up to just
 		// under 20 units away.
-		if(distance1 > 5 && distance1< 20 ){
+		if(distance > 5 && distance< 20 ){
 			
 			// This is queued every frame while in range, and cancelled on leaving it. The nextFire
 			// check keeps real shots at least fireRate (2 s) apart.
@@ -46,18 +46,18 @@ public AudioClip bulletSound;
 		isStopTank = true;
 		
 		if(Time.time > nextFire){
-			string bulletstat = PlayerPrefs.GetString("Sound Status");
+			string soundStatus = PlayerPrefs.GetString("Sound Status");
 			// The shot sound plays when "Sound Status" is "False" or has never been set.
-			if(bulletstat == "False" || bulletstat == string.Empty){
+			if(soundStatus == "False" || soundStatus == string.Empty){
 				audio.clip = bulletSound;
 				audio.Play();
 			}
-			Rigidbody bulletInstantiate = (Rigidbody)Instantiate(bullet,enemyTurretPosition.position,enemyTurretPosition.rotation);
+			Rigidbody shell = (Rigidbody)Instantiate(bullet,enemyTurretPosition.position,enemyTurretPosition.rotation);
 			//Also apply the direction where the obgect is to look at
-			bulletInstantiate.transform.LookAt(navTarget.transform);
-			bulletInstantiate.rigidbody.AddForce(bulletInstantiate.transform.forward * 25000);
+			shell.transform.LookAt(navTarget.transform);
+			shell.rigidbody.AddForce(shell.transform.forward * 25000);
 			// Each shell is removed 0.5 s after spawning, whether or not it hit anything.
-			Destroy(bulletInstantiate.gameObject, 0.5f);
+			Destroy(shell.gameObject, 0.5f);
 			nextFire =Time.time + fireRate;
 			}
 		

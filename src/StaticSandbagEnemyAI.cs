@@ -195,9 +195,9 @@ rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 	}
 
 	public  void Spark(){
-		var intanceInHand = Object.Instantiate(flame,flamePos.transform.position,flamePos.transform.rotation);
+		var flameInstance = Object.Instantiate(flame,flamePos.transform.position,flamePos.transform.rotation);
 		// A lifetime this short removes the flash almost at once.
-		Object.Destroy(intanceInHand,0.00000007f);
+		Object.Destroy(flameInstance,0.00000007f);
 		print ("Spark");
 		// Schedules itself again, so the flame comes back every 25 seconds.
 		Invoke ("Spark", 25);

@@ -12,11 +12,11 @@ public class TargetEnemyTank : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void  Update (){
 		
-		int distance1 = (int)Vector3.Distance(transform.position , target.position);
-		print("distance os "+  distance1);
+		int distance = (int)Vector3.Distance(transform.position , target.position);
+		print("distance os "+  distance);
 		// The tank moves 10 units per second toward its facing only while 45 or more whole units
 		// from "Player".
-		if(distance1 >= 45){
+		if(distance >= 45){
 		transform.Translate (Vector3.forward * Time.deltaTime * 10);
 		}
 	
