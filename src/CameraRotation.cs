@@ -14,8 +14,8 @@ public class CameraRotation : MonoBehaviour {
 	public  int yMinLimit = -40; // The most it can look down
 	public  int yMaxLimit = 80; // The most it can look up
 	
-	private float x = 00.0f; // Heading
-	private float y = 00.0f; // Pitch
+	private float x = 0.0f; // Heading
+	private float y = 0.0f; // Pitch
 
 	private float distanceCurrent = 0.0f; // Used to lerp to a new distance
 

@@ -55,7 +55,7 @@ public AudioClip bulletSound;
 			Rigidbody shell = (Rigidbody)Instantiate(bullet,enemyTurretPosition.position,enemyTurretPosition.rotation);
 			//Also apply the direction where the obgect is to look at
 			shell.transform.LookAt(navTarget.transform);
-			shell.rigidbody.AddForce(shell.transform.forward * 25000);
+			shell.AddForce(shell.transform.forward * 25000);
 			// Each shell is removed 0.5 s after spawning, whether or not it hit anything.
 			Destroy(shell.gameObject, 0.5f);
 			nextFire =Time.time + fireRate;

@@ -90,7 +90,7 @@ rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 							// Forward step along the model's facing, scaled by deltaTime, so a
 							// localSpeed of 5 covers 5 units per second.
 							Vector3 forward = model.TransformDirection (0, 0, localSpeed);
-							rigidbody.MovePosition (new Vector3 (rigidbody.position.x, rigidbody.position.y ,rigidbody.position.z) + forward * Time.deltaTime);
+							rigidbody.MovePosition (rigidbody.position + forward * Time.deltaTime);
 
 							model.animation.Play (runAnim.name);	
 							// The flag stops a fresh ZombieRun from being scheduled every frame;
@@ -143,12 +143,12 @@ rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 		model.eulerAngles = new Vector3 (0, model.eulerAngles.y, 0);
 
 		Vector3 forward = model.TransformDirection (0, 0, localSpeed);
-		rigidbody.MovePosition (new Vector3 (rigidbody.position.x, rigidbody.position.y ,rigidbody.position.z) + forward * Time.deltaTime);
+		rigidbody.MovePosition (rigidbody.position + forward * Time.deltaTime);
 		model.animation.Play (runAnim.name);
 		isZombieRun=false;
 		if (model.animation.IsPlaying (attackAnim.name)) {
 			var fwd = player.position - transform.position;
-			var hit = new RaycastHit();
+			RaycastHit hit;
 			// The ray starts half a unit above the pivot so it does not begin inside the ground.
 			if (Physics.Raycast (transform.position + new Vector3 (0, 0.5f, 0), fwd, out hit)) {
 				if (hit.collider.tag == "Player" || hit.collider.tag == "MainCamera") {
@@ -195,7 +195,7 @@ rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 	}
 
 	public  void Spark(){
-		var flameInstance = Object.Instantiate(flame,flamePos.transform.position,flamePos.transform.rotation);
+		var flameInstance = Object.Instantiate(flame,flamePos.position,flamePos.rotation);
 		// A lifetime this short removes the flash almost at once.
 		Object.Destroy(flameInstance,0.00000007f);
 		print ("Spark");

@@ -44,7 +44,7 @@ public class bullet : MonoBehaviour
 		{
 			// This hides the drums1 field, not the collided object, so each Drum tag needs its own
 			// assigned field.
-			drums1.gameObject.SetActive(false);
+			drums1.SetActive(false);
 			az.gameObject.SetActive (false);
 
 			GameObject go;
@@ -60,7 +60,7 @@ public class bullet : MonoBehaviour
 		}
 		if (collision.gameObject.tag == "Drum2") {	
 			az.gameObject.SetActive (false);
-			drums2.gameObject.SetActive(false);
+			drums2.SetActive(false);
 
 			GameObject go;
 			go = (GameObject)Instantiate (prefabWallExplosion, transform.position, transform.rotation);
@@ -75,7 +75,7 @@ public class bullet : MonoBehaviour
 		}
 		if (collision.gameObject.tag == "Drum3") {
 			az.gameObject.SetActive (false);
-			drums3.gameObject.SetActive(false);
+			drums3.SetActive(false);
 			GameObject go;
 			go = (GameObject)Instantiate (prefabWallExplosion, transform.position, transform.rotation);
 			Destroy (go, 3);
